@@ -222,7 +222,7 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
 
         public static string GetStatisticAppedix(this LayerDataMode lMode)
         {
-            if (lMode == LayerDataMode.Current)
+            if (lMode == LayerDataMode.Dynamic)
                 return string.Empty;
             return string.Format("({0})", lMode);
         }
