@@ -66,9 +66,9 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
     public static IDictionary<eumItem, string> GetInsideQuantites(this IEnumerable<TsItemSet> dTypes, bool derived = false)
     {
       var eums = new Dictionary<eumItem, string>();
-      // The derived parameter is ignored; only non-derived items are read. The first Id seen per
-      // EUM item is kept.
-      var list = dTypes.GetDerived(false);
+      // Reads the derived items when derived is true, else the non-derived ones. The first Id seen
+      // per EUM item is kept.
+      var list = dTypes.GetDerived(derived);
       foreach (var tsItemSet in list.Where(tsItemSet => !eums.ContainsKey(tsItemSet.Q.EumQuantity.Item)))
         eums.Add(tsItemSet.Q.EumQuantity.Item, tsItemSet.Q.Id);
 
