@@ -1,7 +1,7 @@
 namespace DHI.ResultPresenter.ResultDataService.Interface.Tests
 {
   using System;
-  using System.Collections.Generic;
+  using System.Linq;
 
   using DHI.Generic.MikeZero;
   using DHI.Mike1D.Generic;
@@ -56,7 +56,7 @@ namespace DHI.ResultPresenter.ResultDataService.Interface.Tests
       var diff = mine.Compare(other);
       Assert.Equal((1, 0), (diff.FirstTimeStep, diff.LastTimeStep));
       Assert.Equal(new[] { "Weir Discharge:True", "Node Discharge:False" },
-                   new List<KeyValuePair<TsItemSet, bool>>(diff.DataTypesContained).ConvertAll(p => p.Key + ":" + p.Value));
+                   diff.DataTypesContained.Select(p => p.Key + ":" + p.Value));
     }
 
     [Fact]
