@@ -182,15 +182,15 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
         }
 
         /// <summary>
-        /// Average step length in days, assuming even spacing. This needs at least two dates; with
-        /// one date the division by zero yields NaN.
+        /// Average step length in days, assuming even spacing. With a single date there is no
+        /// spacing, and 1 is returned so that the only date is step 1.
         /// </summary>
         private double GetOneStep()
         {
             var begin = DateTimes.First();
             var end = DateTimes.Last();
             var total = (end - begin).TotalDays;
-            var ret = total/(DateTimes.Count - 1);
+            var ret = DateTimes.Count > 1 ? total/(DateTimes.Count - 1) : 1;
             return ret;
         }
 

@@ -114,11 +114,11 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
       // An explicit name wins; the name is built only when none is given and a quantity exists.
       if ((name == null) && (Q != null))
       {
-        // The element type is prefixed only if the description does not already contain it,
-        // ignoring case, e.g. "Discharge" on Link gives "Link Discharge" but "Link Discharge"
-        // stays as is.
+        // The prefix (the element type, or System when undefined) is added only if the
+        // description does not already contain it, ignoring case, e.g. "Discharge" on Link gives
+        // "Link Discharge" but "Link Discharge" stays as is.
         if (Q.Description != null)
-          name = (Q.Description.IndexOf(netType.ToString(), StringComparison.InvariantCultureIgnoreCase) < 0 ? typen + " " : null) + Q.Description;
+          name = (Q.Description.IndexOf(typen, StringComparison.InvariantCultureIgnoreCase) < 0 ? typen + " " : null) + Q.Description;
         
         else if (Q.EumQuantity != null && (int)Q.EumQuantity.Item != 999)
           name = typen + " " + Q.EumQuantity.ItemDescription;
