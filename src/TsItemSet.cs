@@ -78,7 +78,7 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
     /// Builds a zero-dimension Misc item with no element type, so only the item number and EUM item
     /// identify it in Equal0D.
     /// </summary>
-    public static TsItemSet CreateType0D(DHI.Generic.MikeZero.eumQuantity eum, string name, int itemNo)
+    public static TsItemSet CreateType0D(eumQuantity eum, string name, int itemNo)
     {
       return new TsItemSet(new Quantity(eum, eum.ItemDescription), NetElementType.Undefined, name, Group.Misc, null, 0)
                {
@@ -110,7 +110,7 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
       NetType = netType;
       Dependency = new List<TsItemSet>();
 
-      var typen = netType == NetElementType.Undefined ? @"System" : netType.ToString();
+      var typeName = netType == NetElementType.Undefined ? @"System" : netType.ToString();
       // An explicit name wins; the name is built only when none is given and a quantity exists.
       if ((name == null) && (Q != null))
       {
@@ -118,10 +118,10 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
         // description does not already contain it, ignoring case, e.g. "Discharge" on Link gives
         // "Link Discharge" but "Link Discharge" stays as is.
         if (Q.Description != null)
-          name = (Q.Description.IndexOf(typen, StringComparison.InvariantCultureIgnoreCase) < 0 ? typen + " " : null) + Q.Description;
+          name = (Q.Description.IndexOf(typeName, StringComparison.InvariantCultureIgnoreCase) < 0 ? typeName + " " : null) + Q.Description;
         
-        else if (Q.EumQuantity != null && (int)Q.EumQuantity.Item != 999)
-          name = typen + " " + Q.EumQuantity.ItemDescription;
+        else if (Q.EumQuantity != null && Q.EumQuantity.Item != eumItem.eumItemUndefined)
+          name = typeName + " " + Q.EumQuantity.ItemDescription;
       }
 
       Id = name;
@@ -252,8 +252,7 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
     {
       // The quantity Id match ignores case, but element type, EUM item and group must match
       // exactly.
-      var r = GetAllPredefined2D();
-      return r.FirstOrDefault(dataType => dataType.NetType == t && dataType.Q.EumQuantity.Item == e && dataType.TypeGroup == g && dataType.Q.Id.Equals(qid, StringComparison.InvariantCultureIgnoreCase));
+      return GetAllPredefined2D().FirstOrDefault(dataType => dataType.NetType == t && dataType.Q.EumQuantity.Item == e && dataType.TypeGroup == g && dataType.Q.Id.Equals(qid, StringComparison.InvariantCultureIgnoreCase));
     }
   }
 }
