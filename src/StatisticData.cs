@@ -38,22 +38,21 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
             {
                 // NaN marks the value as not yet computed. Once set it is never recomputed, even
                 // if IndividualGridValue changes later.
-                if (!double.IsNaN(_ct))
-                    return _ct;
+                if (!double.IsNaN(_chainageTolerance))
+                    return _chainageTolerance;
 
-                _ct = 0.0000000001;
+                _chainageTolerance = 0.0000000001;
                 // Only types sharing the Link dimension bits get a tolerance from the data. All
                 // others keep the fixed 1e-10.
                 if (!NetType.HasSameDimension(NetElementType.Link)) //only check data from Link, Node or Link-Pmp
-                    return _ct;
+                    return _chainageTolerance;
 
                 var diffP = new double[2];
                 int idx = 0;
                 foreach (var g in IndividualGridValue)
                 {
-                    foreach (var t in g.Value.Keys.Where(c => !Double.IsNaN(c)))
+                    foreach (var c in g.Value.Keys.Where(c => !Double.IsNaN(c)))
                     {
-                        var c = (double) t;
                         // diffP holds the first chainage and the latest one. idx is reset to 1 so
                         // slot 1 is overwritten until a value differs from slot 0.
                         diffP[idx++] = c;
@@ -62,7 +61,7 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
                         {
                             // The tolerance is the first chainage gap divided by 2^24. For
                             // example, chainages 0 and 100 give a tolerance of about 5.96e-6.
-                            _ct = Math.Abs(diffP[0] - diffP[1]) / (1 << 24); //降低精度
+                            _chainageTolerance = Math.Abs(diffP[0] - diffP[1]) / (1 << 24); //降低精度
                             break;
                         }
 
@@ -74,10 +73,10 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
                     if (idx > 1)
                         break;
                 }
-                return _ct;
+                return _chainageTolerance;
             }
         }
-        private double _ct = double.NaN;
+        private double _chainageTolerance = double.NaN;
 
         #region Constructor
 
@@ -122,12 +121,10 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
             if (IndividualGridValue.ContainsKey(fid))
             {
                 var gValue = IndividualGridValue[fid];
-                foreach (var t1 in chainages)
+                foreach (var cc in chainages)
                 {
-                    var cc = (double)t1;
-                    foreach (var t in gValue.Keys)
+                    foreach (var gc in gValue.Keys)
                     {
-                        var gc = (double)t;
                         // Two NaN chainages count as a match. Otherwise a grid chainage matches
                         // when it lies strictly within the tolerance, and only the first match per
                         // requested chainage is used.
@@ -159,8 +156,7 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
                 var gValue = IndividualGridValue[fid];
                 foreach (var c in chainages.Where(c => gValue.ContainsKey(c)))
                 {
-                    var t = (double)c;
-                    ret += gValue[t];
+                    ret += gValue[c];
                     n++;
                 }
                 if (n > 0)
@@ -178,16 +174,16 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
         /// </summary>
         public double GetIndividualStat(StatisticType sType)
         {
-            var valus = IndividualGridValue.Values.SelectMany(v=>v.Values);
+            var values = IndividualGridValue.Values.SelectMany(v=>v.Values);
             switch (sType)
             {
-                case StatisticType.Max: return valus.Max();
+                case StatisticType.Max: return values.Max();
                 case StatisticType.Min:
-                    return valus.Min();
+                    return values.Min();
                 case StatisticType.Average:
-                    return valus.Average();
+                    return values.Average();
                 case StatisticType.Sum:
-                    return valus.Sum();
+                    return values.Sum();
                 default:
                     throw new InvalidOperationException();
             }
