@@ -56,7 +56,7 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
         /// Returns null when fid is unknown and an empty list when no chainage carries q. Matching
         /// is done with IndexOf, so it relies on the quantity's Equals.
         /// </summary>
-        public IList<double> GetChainages(string fid, DHI.Mike1D.Generic.IQuantity q)
+        public IList<double> GetChainages(string fid, IQuantity q)
         {
             if (!this.ContainsKey(fid))
                 return null;

@@ -190,8 +190,7 @@ namespace DHI.ResultPresenter.ResultDataService.Interface
             var begin = DateTimes.First();
             var end = DateTimes.Last();
             var total = (end - begin).TotalDays;
-            var ret = DateTimes.Count > 1 ? total/(DateTimes.Count - 1) : 1;
-            return ret;
+            return DateTimes.Count > 1 ? total/(DateTimes.Count - 1) : 1;
         }
 
         public int GetPeeringStep(DateTime dt)
